@@ -1,0 +1,13 @@
+/// <summary>
+/// Explicit values keep each state's integer fixed even if entries are reordered.
+/// </summary>
+[System.Serializable]
+public enum ControlState {
+	WaitingForFirstTouch = 0,
+	WaitingForSecondTouch = 1,
+	MovingCharacter = 2,
+	WaitingForMovement = 3,
+	ZoomingCamera = 4,
+	RotatingCamera = 5,
+	WaitingForNoFingers = 6
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+[System.Serializable]
+public class TrasCargar : MonoBehaviour {
+
+	void Start (){
+	}
+	
+	// Update is called once per frame
+	void Update (){
+	 bool sum=true;
+	// Removes this object on the first frame INICIO.CARGANDO is true.
+	if(INICIO.CARGANDO==sum)
+		Destroy(gameObject);
+		
+	}
+}
