@@ -13,15 +13,17 @@ public abstract class GameTest : IDisposable
 {
 	protected readonly string data = Path.Combine(Path.GetTempPath(), "gametest-" + Guid.NewGuid().ToString("N"));
 
+	static readonly (FieldInfo field, object value)[] initial = typeof(INICIO).Assembly.GetTypes()
+		.Where(t => !t.Name.Contains('<'))
+		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+		.Where(f => !f.IsLiteral && !f.IsInitOnly)
+		.Select(f => (f, f.GetValue(null) is Array a ? a.Clone() : f.GetValue(null))).ToArray();
+
 	protected GameTest()
 	{
 		Host.Reset();
-		foreach (var type in typeof(INICIO).Assembly.GetTypes().Where(t => !t.Name.Contains('<')))
-		{
-			foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-				if (!field.IsLiteral && !field.IsInitOnly) field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-			type.TypeInitializer?.Invoke(null, null);
-		}
+		foreach (var (field, value) in initial)
+			field.SetValue(null, value is Array array ? array.Clone() : value);
 		Directory.CreateDirectory(data);
 		Application.persistentDataPath = data;
 		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
@@ -36,7 +38,40 @@ public abstract class GameTest : IDisposable
 		return go.AddComponent<T>();
 	}
 
-	protected static GameObject Child(string name, Component parent)
+	/// <summary>A menu button as a scene holds it: a GUITexture rect of 100x50, an AudioSource and Boton.</summary>
+	protected static GameObject Button(string name, float x, float y, GameObject parent = null)
+	{
+		var go = new GameObject(name);
+		go.transform.parent = parent?.transform;
+		go.AddComponent<GUITexture>().pixelInset = new Rect(x, y, 100, 50);
+		go.AddComponent<AudioSource>();
+		go.AddComponent<Boton>();
+		return go;
+	}
+
+	protected static void TapOn(GameObject button)
+	{
+		var r = button.GetComponent<GUITexture>().pixelInset;
+		Host.Tap(r.x + r.width / 2, r.y + r.height / 2);
+	}
+
+	/// <summary>INICIO with every object it names, its camera holding a Camera.</summary>
+	protected static INICIO Hud()
+	{
+		var hud = Add<INICIO>("INICIO");
+		foreach (var field in typeof(INICIO).GetFields().Where(f => f.FieldType == typeof(GameObject)))
+			field.SetValue(hud, new GameObject(field.Name));
+		hud.CamBASIC.AddComponent<Camera>();
+		return hud;
+	}
+
+	protected static BarrasCarga Bar()
+	{
+		Add<GUITexture>("Barra").pixelInset = new Rect(0, 0, 567, 20);
+		return GameObject.Find("Barra").AddComponent<BarrasCarga>();
+	}
+
+	protected static GameObject Child(string name, GameObject parent)
 	{
 		var go = new GameObject(name);
 		go.transform.parent = parent.transform;
