@@ -71,6 +71,8 @@ public abstract class GameTest : IDisposable
 		return GameObject.Find("Barra").AddComponent<BarrasCarga>();
 	}
 
+	protected static int Count(string name) => UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == name);
+
 	protected static GameObject Child(string name, GameObject parent)
 	{
 		var go = new GameObject(name);
