@@ -42,13 +42,12 @@ public class EffectsTests : GameTest
 		Assert.False(gene);
 		var keeps = Add<GeneraObj>("Fuente");
 		var once = Add<GeneraObj>("Una");
+		var e = Host.Prefab(new GameObject("E"));
 		foreach (var obj in new[] { keeps, once })
-		{
-			obj.objetoAInstanciar1 = prefabs[0]; obj.objetoAInstanciar2 = prefabs[0]; obj.objetoAInstanciar3 = prefabs[0]; obj.objetoAInstanciar4 = prefabs[0];
-		}
+			obj.objetoAInstanciar1 = obj.objetoAInstanciar2 = obj.objetoAInstanciar3 = obj.objetoAInstanciar4 = e;
 		keeps.NOdestruir = true;
 		Host.Run(0.05f);
-		Assert.Equal((4, true, false), (Count("A(Clone)"), (bool)keeps, (bool)once));
+		Assert.Equal((4, true, false), (Count("E(Clone)"), (bool)keeps, (bool)once));
 	}
 
 	[Fact]

@@ -71,6 +71,31 @@ public abstract class GameTest : IDisposable
 		return GameObject.Find("Barra").AddComponent<BarrasCarga>();
 	}
 
+	/// <summary>The player's body: a capsule with a Rigidbody, named and tagged "Player".</summary>
+	protected static CapsuleCollider Player(float x = 0, float y = 0, float z = 0)
+	{
+		var player = Add<CapsuleCollider>("Player", x, y, z);
+		player.gameObject.AddComponent<Rigidbody>();
+		player.tag = "Player";
+		return player;
+	}
+
+	/// <summary>A trigger of the given radius holding the script T.</summary>
+	protected static T Trigger<T>(string name, float x, float z, float radius = 1) where T : Component
+	{
+		var trigger = Add<CapsuleCollider>(name, x, 0, z);
+		trigger.isTrigger = true;
+		trigger.radius = radius;
+		trigger.gameObject.AddComponent<AudioSource>();
+		return trigger.gameObject.AddComponent<T>();
+	}
+
+	protected static void MoveTo(Component body, float x, float z)
+	{
+		body.transform.position = new Vector3(x, 0, z);
+		Host.Run(0.05f);
+	}
+
 	protected static int Count(string name) => UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == name);
 
 	protected static GameObject Child(string name, GameObject parent)
