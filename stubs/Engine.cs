@@ -382,7 +382,7 @@ namespace UnityEngine
 			for (var t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsNotSerialized || !(f.IsPublic || t.Namespace == "UnityEngine")) continue;
+					if (f.IsDefined(typeof(NonSerializedAttribute)) || !(f.IsPublic || t.Namespace == "UnityEngine")) continue;
 					object value = f.GetValue(from);
 					if (value is Object o && map.TryGetValue(o, out var mapped)) value = mapped;
 					if (value is Object[] array)
