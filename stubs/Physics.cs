@@ -47,7 +47,7 @@ namespace UnityEngine
 
 	public struct ContactPoint
 	{
-		public Vector3 point, normal;
+		public Vector3 normal;
 	}
 
 	public class Collision
@@ -65,7 +65,6 @@ namespace UnityEngine
 	{
 		public Vector3 point;
 		public Collider collider;
-		public float distance;
 	}
 
 	public static class Physics
@@ -98,7 +97,7 @@ namespace UnityEngine
 				}
 				if (inside || near > far || near >= best) continue;
 				best = near;
-				hit = new RaycastHit { point = ray.origin + ray.direction * near, collider = c, distance = near };
+				hit = new RaycastHit { point = ray.origin + ray.direction * near, collider = c };
 			}
 			return hit.collider != null;
 		}
@@ -153,7 +152,7 @@ namespace UnityEngine
 
 		static Collision Hit(Collider self, Collider other) => new Collision
 		{
-			contacts = new[] { new ContactPoint { point = (self.Centre + other.Centre) / 2, normal = (self.Centre - other.Centre).normalized } }
+			contacts = new[] { new ContactPoint { normal = (self.Centre - other.Centre).normalized } }
 		};
 	}
 
