@@ -242,7 +242,7 @@ namespace UnityEngine
 			}
 		}
 
-		static bool Live(MonoBehaviour b) => b.enabled && b.gameObject.Live && !b.Dead;
+		static bool Live(MonoBehaviour b) => b.enabled && b.gameObject.Live;
 
 		/// <summary>Calls a message by name with its one parameter or none; an IEnumerator result runs as a coroutine.</summary>
 		internal static void Send(MonoBehaviour target, string name, object arg)
@@ -267,10 +267,10 @@ namespace UnityEngine
 			}
 		}
 
-		static void SendAll(string name, bool onlyStarted = true)
+		static void SendAll(string name)
 		{
 			foreach (var b in behaviours.ToList())
-				if (Live(b) && (b.started || !onlyStarted)) Send(b, name, null);
+				if (Live(b) && b.started) Send(b, name, null);
 		}
 
 		internal static void SendToObject(GameObject go, string name, object arg)

@@ -69,15 +69,12 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		static Collider[] Live() =>
-			Engine.objects.Where(g => g.Live).SelectMany(g => g.components).OfType<Collider>().ToArray();
-
 		/// <summary>The nearest collider that the ray meets, leaving out any that holds its origin.</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hit)
 		{
 			hit = default;
 			float best = float.MaxValue;
-			foreach (var c in Live())
+			foreach (var c in Object.FindObjectsOfType<Collider>())
 			{
 				c.Box(out var min, out var max);
 				float near = 0, far = float.MaxValue;
@@ -113,11 +110,11 @@ namespace UnityEngine
 		/// <summary>One physics step: bodies move, then the trigger and collision messages go to both objects.</summary>
 		internal static void Step()
 		{
-			foreach (var body in Engine.objects.Where(g => g.Live).SelectMany(g => g.components).OfType<Rigidbody>().ToArray())
+			foreach (var body in Object.FindObjectsOfType<Rigidbody>())
 				body.transform.position += body.velocity * Time.fixedDeltaTime;
 			var touching = new HashSet<(Collider, Collider)>();
 			var colliding = new HashSet<(Collider, Collider)>();
-			var all = Live();
+			var all = Object.FindObjectsOfType<Collider>();
 			for (int i = 0; i < all.Length; i++)
 				for (int j = i + 1; j < all.Length; j++)
 				{
