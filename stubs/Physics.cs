@@ -28,14 +28,22 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>A capsule along its object's up axis.</summary>
+	/// <summary>A capsule whose height lies along one of its object's axes: direction 0 is x, 1 is y, 2 is z.</summary>
 	public class CapsuleCollider : Collider
 	{
 		public Vector3 center;
 		public float radius = 0.5f;
 		public float height = 2;
+		public int direction = 1;
 		internal override Vector3 Centre => transform.position + transform.rotation * center;
-		internal override Vector3 HalfSize => new Vector3(radius, Math.Max(radius, height / 2), radius);
+		internal override Vector3 HalfSize
+		{
+			get
+			{
+				float along = Math.Max(radius, height / 2);
+				return new Vector3(direction == 0 ? along : radius, direction == 1 ? along : radius, direction == 2 ? along : radius);
+			}
+		}
 	}
 
 	public class Rigidbody : Component

@@ -3,10 +3,11 @@ using Xunit;
 
 public class FightTests : GameTest
 {
-	/// <summary>A bullet prefab: a Rigidbody, a trigger capsule and the script T, with its impact prefabs.</summary>
+	/// <summary>A bullet prefab: a Rigidbody, a trigger capsule along z and the script T, with its impact prefabs.</summary>
 	static GameObject Bullet<T>(string name) where T : Component
 	{
 		var bullet = Host.Prefab(Trigger<T>(name, 0, 0, 0.1f).gameObject);
+		bullet.GetComponent<CapsuleCollider>().direction = 2;
 		bullet.AddComponent<Rigidbody>();
 		foreach (var field in new[] { "ShotWall", "Blood" })
 			typeof(T).GetField(field)?.SetValue(bullet.GetComponent<T>(), Host.Prefab(new GameObject(field)));
@@ -35,6 +36,9 @@ public class FightTests : GameTest
 			Assert.Equal((body, 1), (INICIO.Body, Count("ShotWall(Clone)")));
 		}
 		Assert.Equal(2, Count("Blood(Clone)"));
+		Add<CapsuleCollider>("Cuerpo", 0, -2, 3).tag = "Cuerpo";
+		Fire(bala);
+		Assert.Equal((2, 3), (INICIO.Body, Count("Blood(Clone)")));
 	}
 
 	[Fact]
