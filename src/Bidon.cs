@@ -42,7 +42,7 @@ public class Bidon : MonoBehaviour
 
     /// <summary>
     /// As a coroutine, each player bullet costs one Vida after 0.05 s. With the default 4, the
-    /// fourth hit destroys the barrel.
+    /// fourth hit destroys the barrel, and later bullets find it dead.
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider other)
     {
@@ -51,7 +51,8 @@ public class Bidon : MonoBehaviour
             yield return new WaitForSeconds(0.050000f);
             Vida--;
             INICIO.Body = 0;
-            if (Vida <= 0) {
+            if (Vida <= 0 && MUERTE == false) {
+                MUERTE = true;
                 // The player (Objetivox) within 5 units loses 30 energy, with no floor at zero.
                 if (!(Vector3.Distance(Person.position, this.transform.position) > 5f)) {
                     INICIO.ENERGIA -= 30;
@@ -59,7 +60,6 @@ public class Bidon : MonoBehaviour
                 ((Generador) gameObject.GetComponent(typeof(Generador))).enabled = true;
                 yield return new WaitForSeconds(0.100000f);
                 Object.Destroy(gameObject);
-                MUERTE = true;
                 yield break;
             }
         }

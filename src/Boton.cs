@@ -55,6 +55,10 @@ public class Boton : MonoBehaviour {
 		if(Input.touchCount > 0 )
 			if (Input.GetTouch(0).phase == TouchPhase.Began){
 			Vector2 holi = Input.GetTouch(0).position;
+				// The inset sits at the transform's viewport position, so a button moved away (Save
+				// on Death) takes no tap where it stood.
+				holi.x = holi.x - gameObject.transform.position.x * Screen.width;
+				holi.y = holi.y - gameObject.transform.position.y * Screen.height;
 				// ajuste de los anchos y alto del objeto cuando se pulsa 
 			if(holi.x >= GetComponent<GUITexture>().pixelInset.x)
 				if(holi.x <= GetComponent<GUITexture>().pixelInset.xMax)  

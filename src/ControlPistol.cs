@@ -22,7 +22,7 @@ public class ControlPistol : MonoBehaviour {
 		
 		
 		if (INICIO.ESTADO == 0 ){ Anix.SetInteger("Estado",0); }
-		if (INICIO.ESTADO == 2 ){ Anix.SetInteger("Estado",2); yield return new WaitForSeconds (0.2f); 
+		if (INICIO.ESTADO == 2 ){ INICIO.IDLE = 1; Anix.SetInteger("Estado",2); yield return new WaitForSeconds (0.2f); 
 		INICIO.ESTADO = 0; INICIO.IDLE = 0;
 		}
 		// Each weapon waits out its own fire delay before returning to 0: 0.2 s, 0.8 s, 0.1 s and

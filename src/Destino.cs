@@ -25,9 +25,9 @@ public class Destino : MonoBehaviour {
 		v3.z = gameObject.transform.position.z;
 		Person.transform.position = v3;
 		Person.transform.LookAt(Mira);
-		// Clearing the x component keeps the view level after LookAt.
+		// Keeping only the turn about up keeps the view level after LookAt.
 		Quaternion p = Person.transform.rotation;
-		p.x = 0;
+		p = Quaternion.Euler(0, p.eulerAngles.y, 0);
 		Person.transform.rotation = p;
 		// Reset to 0 so no other arrival point acts on it.
 		INICIO.Destinos = 0;

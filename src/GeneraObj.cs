@@ -51,14 +51,14 @@ public class GeneraObj : MonoBehaviour {
             if (Time.time > tiempoDeGeneracion)
             {
               nInstancias++;
-            }
-                
-        }
 		
-		  // Runs every Update whatever the count. While NOdestruir is set it makes one copy per
-		  // frame. Otherwise it makes one copy and the spawner destroys itself.
+		  // Makes numeroDeInstancias + 1 copies, velocidadDeGeneracion apart, while NOdestruir is
+		  // set. Otherwise it makes one copy and the spawner destroys itself.
 		  tiempoDeGeneracion = Time.time + velocidadDeGeneracion;
                 GameObject unCoche = Instantiate(objetoAInstanciar, gameObject.transform.position, rot) as GameObject;
 				if (NOdestruir == false){Destroy(gameObject);}
+            }
+                
+        }
 	}
 }

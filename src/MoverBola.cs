@@ -51,22 +51,22 @@ public class MoverBola : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Every clone name handled below exits first, so the explosion branch runs only for names that
-	/// none of the checks return on.
+	/// A clone meeting another ball, arrow or fire collider passes through it; meeting anything
+	/// else, a ball or arrow clone explodes and is removed.
 	/// </summary>
 	public virtual IEnumerator OnTriggerStay (Collider other)
 	{
 		
-		if(this.gameObject.name == "Bola1(Clone)")
+		if(other.name == "Bola1(Clone)")
 			yield break;
 		
-		if(this.gameObject.name == "Flechas(Clone)")
+		if(other.name == "Flechas(Clone)")
 			yield break;
 		
-		if(this.gameObject.name == "Flechas2(Clone)")
+		if(other.name == "Flechas2(Clone)")
 			yield break;
 		
-		if(this.gameObject.name == "FireColi(Clone)")
+		if(other.name == "FireColi(Clone)")
 			yield break;
 		
 		if(this.gameObject.name == "Bola1(Clone)" || this.gameObject.name == "Flechas(Clone)" || this.gameObject.name == "Flechas2(Clone)")

@@ -29,7 +29,7 @@ public class EffectsTests : GameTest
 	}
 
 	[Fact]
-	public void GeneSpawnsAtIntervalsAndGeneraObjEveryFrame()
+	public void GeneSpawnsAtIntervalsAndGeneraObjUpToItsCount()
 	{
 		var prefabs = Prefabs();
 		var gene = Add<GENE>("GENE");
@@ -45,9 +45,11 @@ public class EffectsTests : GameTest
 		var e = Host.Prefab(new GameObject("E"));
 		foreach (var obj in new[] { keeps, once })
 			obj.objetoAInstanciar1 = obj.objetoAInstanciar2 = obj.objetoAInstanciar3 = obj.objetoAInstanciar4 = e;
-		keeps.NOdestruir = true;
+		keeps.NOdestruir = true; keeps.velocidadDeGeneracion = 0.1f;
 		Host.Run(0.05f);
-		Assert.Equal((4, true, false), (Count("E(Clone)"), (bool)keeps, (bool)once));
+		Assert.Equal((2, true, false), (Count("E(Clone)"), (bool)keeps, (bool)once));
+		Host.Run(1);
+		Assert.Equal((3, true), (Count("E(Clone)"), (bool)keeps));
 	}
 
 	[Fact]

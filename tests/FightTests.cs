@@ -87,6 +87,7 @@ public class FightTests : GameTest
 		INICIO.ENERGIA = 100;
 		for (int i = 0; i < 3; i++) Fire(bullet);
 		Assert.Equal((1, 100f, false), (barrel.Vida, INICIO.ENERGIA, blast.enabled));
+		Object.Instantiate(bullet, Vector3.zero, Quaternion.identity);
 		Fire(bullet);
 		Assert.Equal((70f, 1, false), (INICIO.ENERGIA, Count("Fuego(Clone)"), (bool)barrel));
 	}
@@ -110,6 +111,18 @@ public class FightTests : GameTest
 		Host.Run(1);
 		Assert.Equal((0f, 2f, true), (bola.transform.position.z, (float)System.Math.Round(clone.transform.position.z, 1), clone.GetComponent<ParticleSystem>().isPlaying));
 		Assert.Equal(-1f, (float)System.Math.Round(bola2.transform.position.x, 2));
+		var flying = clone.GetComponent<MoverBola>();
+		flying.Velocidad = 0;
+		flying.Explosion = Add<ParticleSystem>("Estallido").gameObject;
+		clone.AddComponent<CapsuleCollider>().isTrigger = true;
+		clone.AddComponent<Rigidbody>();
+		var peer = Add<CapsuleCollider>("Bola1(Clone)", 0, 0, 2);
+		Host.Run(0.5f);
+		Assert.Equal((true, false), ((bool)clone, flying.Explosion.GetComponent<ParticleSystem>().isPlaying));
+		Object.Destroy(peer.gameObject);
+		Add<CapsuleCollider>("Roca", 0, 0, 2);
+		Host.Run(0.5f);
+		Assert.Equal((false, true, clone.transform.position), ((bool)clone, flying.Explosion.GetComponent<ParticleSystem>().isPlaying, flying.Explosion.transform.position));
 
 		var shell = Add<CapsuleCollider>("Granada", 0, 10, 0);
 		var projectile = shell.gameObject.AddComponent<Projectile>();

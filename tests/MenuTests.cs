@@ -175,6 +175,9 @@ public class MenuTests : GameTest
 		Host.Run(0.3f);
 		Assert.Equal(("Death", 100f, false), (Application.loadedLevelName, INICIO.ENERGIA, INICIO.CARGANDO));
 		Assert.Equal(9000f, GameObject.Find("Save").transform.position.y);
+		TapOn(GameObject.Find("Save"));
+		Host.Run(0.2f);
+		Assert.Equal((false, 1f), (INICIO.SALVAR, Time.timeScale));
 		Assert.Single(Object.FindObjectsOfType<Boton>());
 		Assert.Empty(Object.FindObjectsOfType<Scrollbars>());
 	}

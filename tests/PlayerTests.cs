@@ -81,7 +81,7 @@ public class PlayerTests : GameTest
 			arrival = Add<Destino>("Destino", 10, 0, 10);
 			arrival.DestinoID = 2;
 			arrival.Mira = new GameObject("Mira").transform;
-			arrival.Mira.position = new Vector3(10, 5, 20);
+			arrival.Mira.position = new Vector3(20, 5, 20);
 			other = Add<Destino>("Destino3", -10, 0, 0);
 			other.DestinoID = 3;
 			other.Mira = arrival.Mira;
@@ -94,7 +94,7 @@ public class PlayerTests : GameTest
 		Host.Run(0.3f);
 		var arrived = GameObject.Find("Player").transform;
 		Assert.Equal(("B", false, new Vector3(10, 0, 10)), (Application.loadedLevelName, INICIO.CARGANDO, arrived.position));
-		Assert.InRange(arrived.forward.z, 0.99f, 1);
+		Assert.Equal((0.71f, 0f, 0.71f), ((float)System.Math.Round(arrived.forward.x, 2), (float)System.Math.Round(arrived.forward.y, 2), (float)System.Math.Round(arrived.forward.z, 2)));
 		Assert.Equal((false, 0), (INICIO.TELETRANSPORTE, INICIO.Destinos));
 	}
 }
