@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -21,34 +20,33 @@ public class Balas1 : MonoBehaviour
     public virtual void Update()
     {
         if (gameObject.name == "Balas1") {
-            // Adding an empty string turns the int into text.
-            GetComponent<GUIText>().text = RuntimeServices.op_Addition(INICIO.Balas1, string.Empty);
+            GetComponent<GUIText>().text = INICIO.Balas1.ToString();
         }
         if (gameObject.name == "Balas2") {
-            GetComponent<GUIText>().text = RuntimeServices.op_Addition(INICIO.Balas2, string.Empty);
+            GetComponent<GUIText>().text = INICIO.Balas2.ToString();
         }
         if (gameObject.name == "Balas3") {
-            GetComponent<GUIText>().text = RuntimeServices.op_Addition(INICIO.Balas3, string.Empty);
+            GetComponent<GUIText>().text = INICIO.Balas3.ToString();
         }
         if (gameObject.name == "Balas4") {
-            GetComponent<GUIText>().text = RuntimeServices.op_Addition(INICIO.Balas4, string.Empty);
+            GetComponent<GUIText>().text = INICIO.Balas4.ToString();
         }
         // "Luz" shows the battery charge.
         if (gameObject.name == "Luz") {
-            GetComponent<GUIText>().text = RuntimeServices.op_Addition(INICIO.Luz, string.Empty);
+            GetComponent<GUIText>().text = INICIO.Luz.ToString();
         }
         // Names ending in " (1)" show the magazine count, and plain names show the reserve.
         if (gameObject.name == "Balas1 (1)") {
-            GetComponent<GUIText>().text = RuntimeServices.op_Addition(INICIO.PistolaCargador, string.Empty);
+            GetComponent<GUIText>().text = INICIO.PistolaCargador.ToString();
         }
         if (gameObject.name == "Balas2 (1)") {
-            GetComponent<GUIText>().text = RuntimeServices.op_Addition(INICIO.PistolaCargador2, string.Empty);
+            GetComponent<GUIText>().text = INICIO.PistolaCargador2.ToString();
         }
         if (gameObject.name == "Balas3 (1)") {
-            GetComponent<GUIText>().text = RuntimeServices.op_Addition(INICIO.PistolaCargador3, string.Empty);
+            GetComponent<GUIText>().text = INICIO.PistolaCargador3.ToString();
         }
         if (gameObject.name == "Balas4 (1)") {
-            GetComponent<GUIText>().text = RuntimeServices.op_Addition(INICIO.PistolaCargador4, string.Empty);
+            GetComponent<GUIText>().text = INICIO.PistolaCargador4.ToString();
         }
     }
 

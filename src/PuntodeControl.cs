@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class PuntodeControl : MonoBehaviour
@@ -16,11 +15,10 @@ public class PuntodeControl : MonoBehaviour
 
     public void  Update()
     {
-        bool    isTrue = true;
-        if ((RuntimeServices.EqualityOperator(INICIO.Salvar, isTrue))) {
+        if (INICIO.Salvar) {
             this.Save();
         }
-        if ((RuntimeServices.EqualityOperator(INICIO.Cargar, isTrue))) {
+        if (INICIO.Cargar) {
             this.Load();
         }
     }
