@@ -30,9 +30,8 @@ public class Arma4 : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        var flag = true;
         // cogido stops a second pickup if the player re-enters before OBJ is actually destroyed.
-        if (cogido == flag) {
+        if (cogido == true) {
             return;
         }
         if (other.name == "Player") {

@@ -47,7 +47,6 @@ public class BarrasCarga : MonoBehaviour
 
     public virtual void Update()
     {
-        var flag = true;
         // Nothing is drawn until a load operation is set.
         if (INICIO.async == null) {
             return;
@@ -73,7 +72,7 @@ public class BarrasCarga : MonoBehaviour
             INICIO.MOV = false;
             // Restores the saved pose only when GUARDADO is set. "Player" must exist in the loaded
             // scene.
-            if (INICIO.GUARDADO == flag) {
+            if (INICIO.GUARDADO == true) {
                 Person = GameObject.Find("Player").transform;
                 float savedX = INICIO.XXX;
                 Vector3 position = Person.transform.position;

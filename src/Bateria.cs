@@ -33,9 +33,8 @@ public class Bateria : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        var flag = true;
         // Blocks a repeat pickup before OBJ is actually destroyed.
-        if (cogido == flag) {
+        if (cogido == true) {
             return;
         }
         if (other.name == "Player") {

@@ -138,17 +138,15 @@ public class Boton : MonoBehaviour {
 	/// during a load.
 	/// </summary>
 	public IEnumerator Botones (){
-		bool xx = true;
-
 		if(gameObject.name == "FN")
-			INICIO.Confi = xx;
+			INICIO.Confi = true;
 		//salir y borrar save
 		if(gameObject.name == "FN (1)"){
-			screen.toc = xx;
-			INICIO.Cargar = xx;
+			screen.toc = true;
+			INICIO.Cargar = true;
 			yield return new WaitForSeconds(0.1f);
 			screen.btn = 0;
-			INICIO.Salvar = xx;
+			INICIO.Salvar = true;
 			yield return new WaitForSeconds(0.2F);
 			came.SetActive (false);
 			// Divides the reference size by 1, 2 or 3. With btn 0 it is 1134x638, with 1 it is
@@ -161,11 +159,11 @@ public class Boton : MonoBehaviour {
 		}
 
 		if(gameObject.name == "FN (2)"){
-			screen.toc = xx;
-			INICIO.Cargar = xx;
+			screen.toc = true;
+			INICIO.Cargar = true;
 			yield return new WaitForSeconds(0.1f);
 			screen.btn = 1;
-			INICIO.Salvar = xx;
+			INICIO.Salvar = true;
 			yield return new WaitForSeconds(0.2F);	
 			came.SetActive (false);
 			Screen.SetResolution(1134/(1 + screen.btn),638/(1 + screen.btn),true);
@@ -176,11 +174,11 @@ public class Boton : MonoBehaviour {
 		}
 
 		if(gameObject.name == "FN (3)"){
-			screen.toc = xx;
-			INICIO.Cargar = xx;
+			screen.toc = true;
+			INICIO.Cargar = true;
 			yield return new WaitForSeconds(0.1f);
 			screen.btn = 2;
-			INICIO.Salvar = xx;
+			INICIO.Salvar = true;
 			yield return new WaitForSeconds(0.2F);
 			came.SetActive (false);
 			Screen.SetResolution(1134/(1 + screen.btn),638/(1 + screen.btn),true);
@@ -197,7 +195,7 @@ public class Boton : MonoBehaviour {
 
 
 		// While Confi is set, every other button is ignored.
-		if(INICIO.Confi == xx)
+		if(INICIO.Confi == true)
 			yield break;
 		
 		
@@ -208,7 +206,7 @@ public class Boton : MonoBehaviour {
 		// boton recomienzo
 		if(gameObject.name == "Death")
 			if(INICIO.CARGANDO == false)
-				if (Conexion.NETs == xx) 
+				if (Conexion.NETs == true) 
 					StartCoroutine(death());
 		// boton guardar
 		if (gameObject.name == "Save")
@@ -217,7 +215,7 @@ public class Boton : MonoBehaviour {
 					// This wait comes before timeScale drops to 0. WaitForSeconds counts scaled
 					// time, so a wait after the pause would never finish.
 					yield return new WaitForSeconds(0.1f);
-					INICIO.SALVAR = xx;
+					INICIO.SALVAR = true;
 					Time.timeScale = 0;
 				}
 		// boton configuracion
@@ -225,7 +223,7 @@ public class Boton : MonoBehaviour {
 			if (INICIO.CARGANDO == false)
 				if (INICIO.Configu == false) {
 					yield return new WaitForSeconds(0.1f);
-					INICIO.Configu = xx;
+					INICIO.Configu = true;
 					Time.timeScale = 0;
 				}
 		// boton volver
@@ -233,11 +231,11 @@ public class Boton : MonoBehaviour {
 			if (INICIO.CARGANDO == false)
 				if (INICIO.Configu == false) {
 					yield return new WaitForSeconds(0.1f);
-					INICIO.VOLVER = xx;
+					INICIO.VOLVER = true;
 					Time.timeScale = 0;
 				}
 		//configuracciones
-		if(INICIO.Configu == xx) {
+		if(INICIO.Configu == true) {
 			if(gameObject.name == "NO")
 				if(INICIO.CARGANDO == false){
 					// Time is resumed before waiting, for the same reason.
@@ -247,7 +245,7 @@ public class Boton : MonoBehaviour {
 			}}
 		
 		// salir del juego
-		if (INICIO.VOLVER == xx) {
+		if (INICIO.VOLVER == true) {
 			if(gameObject.name == "YES")
 				if(INICIO.CARGANDO == false){
 					Time.timeScale = 1;
@@ -264,14 +262,14 @@ public class Boton : MonoBehaviour {
 		}
 
 		// salvar
-		if(INICIO.SALVAR == xx){
+		if(INICIO.SALVAR == true){
 			if(gameObject.name == "YES")
 				if(INICIO.CARGANDO == false){
 					Time.timeScale = 1;
 					yield return new WaitForSeconds(0.1f);
-					INICIO.GUARDADO = xx;
+					INICIO.GUARDADO = true;
 					INICIO.SALVAR = false;
-					INICIO.Salvar = xx;
+					INICIO.Salvar = true;
 				}
 			if(gameObject.name == "NO")
 				if(INICIO.CARGANDO == false){
@@ -284,7 +282,7 @@ public class Boton : MonoBehaviour {
 		// para jugar	primera parte
 		if(gameObject.name == "Start")
 			if(INICIO.CARGANDO == false)
-				if (Conexion.NETs == xx) {
+				if (Conexion.NETs == true) {
 					// Game state is reset before the first level loads, so a new game never
 					// inherits values from a save.
 					reset();
@@ -294,7 +292,7 @@ public class Boton : MonoBehaviour {
 		// seguir jugando
 		if(gameObject.name == "Continue")
 			if(INICIO.CARGANDO == false)
-				if (Conexion.NETs == xx) 
+				if (Conexion.NETs == true) 
 					StartCoroutine (Continuar());
 
 		// entrar a facebook

@@ -27,7 +27,6 @@ public class Control1 : MonoBehaviour
 
     void Update()
     {
-        bool @do = true;
         // In state 5 nothing below runs, so the published position, collider height and movement
         // flags keep their last values.
         if (INICIO.ESTADO == 5)
@@ -42,7 +41,7 @@ public class Control1 : MonoBehaviour
         // Standing height is 2 and crouching is 0; only a Bajo of true or false changes it.
         if (INICIO.Bajo == false)
             ((CapsuleCollider)gameObject.GetComponent(typeof(CapsuleCollider))).height = 2f;
-        if (INICIO.Bajo == @do)
+        if (INICIO.Bajo == true)
             ((CapsuleCollider)gameObject.GetComponent(typeof(CapsuleCollider))).height = 0f;
 
         if (ctrl != null)

@@ -22,9 +22,6 @@ public class Pivot : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		// The si flag stays true; the comparisons against it only test the flag being true.
-		bool si = true;	
-		
 		if(INICIO.ESTADO == 5)
 			Anix.SetInteger("Estado",5);
 		else{
@@ -63,11 +60,11 @@ public class Pivot : MonoBehaviour
 			
 			// The walk state depends on screen width: 720 pixels or less uses state 1, wider uses
 			// state 2.
-			if(INICIO.MOV==si && Screen.width <= 720)
+			if(INICIO.MOV==true && Screen.width <= 720)
 				Anix.SetInteger("Estado",1);
-			if(INICIO.MOV==si && Screen.width > 720)
+			if(INICIO.MOV==true && Screen.width > 720)
 				Anix.SetInteger("Estado",2);
-			if(INICIO.Bajo == si)
+			if(INICIO.Bajo == true)
 			{	GetComponent<AudioSource>().volume=1;
 				GetComponent<AudioSource>().clip =  PisadasBajo;
 			}

@@ -8,9 +8,8 @@ public class TrasCargar : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update (){
-	 bool sum=true;
 	// Removes this object on the first frame INICIO.CARGANDO is true.
-	if(INICIO.CARGANDO==sum)
+	if(INICIO.CARGANDO==true)
 		Destroy(gameObject);
 		
 	}

@@ -17,7 +17,6 @@ public class toque : MonoBehaviour {
 	}
 
 void Update () {
-bool asf=true;
 // Only the first touch is checked.
 if (Input.touchCount > 0) {
 	Ray ray = Camera.main.ScreenPointToRay (Input.GetTouch (0).position);
@@ -25,7 +24,7 @@ if (Input.touchCount > 0) {
 	if (Physics.Raycast(ray, out hit)){
 		// Needs an LCD-tagged hit, INICIO.PuedePulsa true and INICIO.MOV false, and acts only on
 		// the touch's first frame.
-		if (hit.collider.gameObject.tag == "LCD" && INICIO.PuedePulsa==asf&&INICIO.MOV==false){
+		if (hit.collider.gameObject.tag == "LCD" && INICIO.PuedePulsa==true&&INICIO.MOV==false){
 			if (Input.GetTouch(0).phase == TouchPhase.Began&&INICIO.MOV==false){
 	
 	INICIO.PULSA=true;
