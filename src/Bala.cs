@@ -32,15 +32,12 @@ public class Bala : MonoBehaviour
     {
         // Force is added every frame, so the bullet keeps speeding up in flight.
         GetComponent<Rigidbody>().AddForce(transform.forward * Velocidad * 100f);
-        ((CapsuleCollider) GetComponent<CapsuleCollider>()).height = ((CapsuleCollider) GetComponent<CapsuleCollider>()).height + Time.deltaTime * 20f;
+        GetComponent<CapsuleCollider>().height = GetComponent<CapsuleCollider>().height + Time.deltaTime * 20f;
         // Centre z moves at half the rate the height grows. After 0.5 s, height is +10 and centre
         // z is +5.
-        float num = ((CapsuleCollider) GetComponent<CapsuleCollider>()).center.z + Time.deltaTime * 10f;
-        Vector3 vector = ((CapsuleCollider) GetComponent<CapsuleCollider>()).center;
-        float vector2;
-        vector.z = (vector2 = num);
-        Vector3 center;
-        ((CapsuleCollider) GetComponent<CapsuleCollider>()).center = (center = vector);
+        Vector3 center = GetComponent<CapsuleCollider>().center;
+        center.z = center.z + Time.deltaTime * 10f;
+        GetComponent<CapsuleCollider>().center = center;
     }
 
     /// <summary>
@@ -65,7 +62,7 @@ public class Bala : MonoBehaviour
         // Only player bullet clones react. Anything other than the player, a ladder, a head or a
         // body counts as a wall.
         if (this.gameObject.name == "Bala(Clone)" && other.name != "CV(Clone)" && other.name != "Player" && other.tag != "Ladder" && other.tag != "Cabeza" && other.tag != "Cuerpo") {
-            GameObject impacto = (GameObject) Object.Instantiate(ShotWall, this.gameObject.transform.position, rot);
+            Object.Instantiate(ShotWall, this.gameObject.transform.position, rot);
             Object.Destroy(this.gameObject);
         }
         if (this.gameObject.name == "Bala(Clone)" && (other.tag == "Cabeza" || other.tag == "Cuerpo")) {
@@ -76,7 +73,7 @@ public class Bala : MonoBehaviour
             if (other.tag == "Cabeza") {
                 INICIO.Body = 2;
             }
-            GameObject gameObject2 = (GameObject) Object.Instantiate(Blood, this.gameObject.transform.position, rot);
+            Object.Instantiate(Blood, this.gameObject.transform.position, rot);
             Object.Destroy(this.gameObject);
         }
     }

@@ -31,13 +31,10 @@ public class BalaENE : MonoBehaviour
     {
         // Same accelerating flight and forward-stretching collider as the player bullet.
         GetComponent<Rigidbody>().AddForce(transform.forward * Velocidad * 100f);
-        ((CapsuleCollider) GetComponent<CapsuleCollider>()).height = ((CapsuleCollider) GetComponent<CapsuleCollider>()).height + Time.deltaTime * 20f;
-        float num = ((CapsuleCollider) GetComponent<CapsuleCollider>()).center.z + Time.deltaTime * 10f;
-        Vector3 vector = ((CapsuleCollider) GetComponent<CapsuleCollider>()).center;
-        float vector2;
-        vector.z = (vector2 = num);
-        Vector3 center;
-        ((CapsuleCollider) GetComponent<CapsuleCollider>()).center = (center = vector);
+        GetComponent<CapsuleCollider>().height = GetComponent<CapsuleCollider>().height + Time.deltaTime * 20f;
+        Vector3 center = GetComponent<CapsuleCollider>().center;
+        center.z = center.z + Time.deltaTime * 10f;
+        GetComponent<CapsuleCollider>().center = center;
     }
 
     public virtual void OnTriggerEnter(Collider other)
@@ -60,7 +57,7 @@ public class BalaENE : MonoBehaviour
         // not treated as walls.
         if (this.gameObject.name == "BalaENE(Clone)" || this.gameObject.name == "BalaENE2(Clone)") {
             if (other.name != "CV(Clone)" && other.name != "Player" && other.tag != "Ladder" && other.tag != "Cabeza" && other.tag != "Cuerpo") {
-                GameObject impacto = (GameObject) Object.Instantiate(ShotWall, this.gameObject.transform.position, rot);
+                Object.Instantiate(ShotWall, this.gameObject.transform.position, rot);
                 Object.Destroy(this.gameObject);
             }
         }
@@ -75,7 +72,7 @@ public class BalaENE : MonoBehaviour
                 } else {
                     INICIO.ENERGIA -= 10;
                 }
-                GameObject gameObject2 = (GameObject) Object.Instantiate(Blood, this.gameObject.transform.position, rot);
+                Object.Instantiate(Blood, this.gameObject.transform.position, rot);
                 Object.Destroy(this.gameObject);
             }
         }

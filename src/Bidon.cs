@@ -28,7 +28,7 @@ public class Bidon : MonoBehaviour
 
     public virtual void Start()
     {
-        Anix = (Animator) GetComponent("Animator");
+        Anix = GetComponent<Animator>();
         Person = GameObject.Find("Objetivox").transform;
     }
 
@@ -57,7 +57,7 @@ public class Bidon : MonoBehaviour
                 if (!(Vector3.Distance(Person.position, this.transform.position) > 5f)) {
                     INICIO.ENERGIA -= 30;
                 }
-                ((Generador) gameObject.GetComponent(typeof(Generador))).enabled = true;
+                gameObject.GetComponent<Generador>().enabled = true;
                 yield return new WaitForSeconds(0.100000f);
                 Object.Destroy(gameObject);
                 yield break;

@@ -40,9 +40,9 @@ public class Control1 : MonoBehaviour
 
         // Standing height is 2 and crouching is 0; only a Bajo of true or false changes it.
         if (INICIO.Bajo == false)
-            ((CapsuleCollider)gameObject.GetComponent(typeof(CapsuleCollider))).height = 2f;
+            gameObject.GetComponent<CapsuleCollider>().height = 2f;
         if (INICIO.Bajo == true)
-            ((CapsuleCollider)gameObject.GetComponent(typeof(CapsuleCollider))).height = 0f;
+            gameObject.GetComponent<CapsuleCollider>().height = 0f;
 
         if (ctrl != null)
         {

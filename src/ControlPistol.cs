@@ -7,7 +7,7 @@ public class ControlPistol : MonoBehaviour {
 	
 
 	void Start () {	
-	Anix = (Animator)GetComponent("Animator");
+	Anix = GetComponent<Animator>();
 	}
 		
 		

@@ -13,9 +13,9 @@ public class Daño : MonoBehaviour {
 		// Overlay opacity rises as energy falls: 100 gives 0, 25 gives 0.75.
 		float con = (1-INICIO.ENERGIA/100);
 		
-		Color c = ((GUITexture)gameObject.GetComponent(typeof(GUITexture))).color;
+		Color c = gameObject.GetComponent<GUITexture>().color;
          c.a = con;
-         ((GUITexture)gameObject.GetComponent(typeof(GUITexture))).color = c;
+         gameObject.GetComponent<GUITexture>().color = c;
 		
 	}
 }

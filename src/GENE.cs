@@ -50,7 +50,7 @@ public class GENE : MonoBehaviour {
             }
                 nInstancias++;
                 tiempoDeGeneracion = Time.time + velocidadDeGeneracion;
-                GameObject unCoche = Instantiate(objetoAInstanciar, gameObject.transform.position, rot) as GameObject;
+                Instantiate(objetoAInstanciar, gameObject.transform.position, rot);
 				// An object named GENE removes itself once it has spawned numeroDeInstancias
 				// objects.
 				if (gameObject.name == "GENE" && nInstancias >= numeroDeInstancias){Destroy(gameObject);}

@@ -7,7 +7,7 @@ public class Gate : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-	Anix = (Animator)GetComponent("Animator");
+	Anix = GetComponent<Animator>();
 	}
 	
 	// Update is called once per frame

@@ -55,7 +55,7 @@ public class GeneraObj : MonoBehaviour {
 		  // Makes numeroDeInstancias + 1 copies, velocidadDeGeneracion apart, while NOdestruir is
 		  // set. Otherwise it makes one copy and the spawner destroys itself.
 		  tiempoDeGeneracion = Time.time + velocidadDeGeneracion;
-                GameObject unCoche = Instantiate(objetoAInstanciar, gameObject.transform.position, rot) as GameObject;
+                Instantiate(objetoAInstanciar, gameObject.transform.position, rot);
 				if (NOdestruir == false){Destroy(gameObject);}
             }
                 

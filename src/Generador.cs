@@ -37,7 +37,7 @@ public class Generador : MonoBehaviour
 			if (gameObject.name == "GeneraBala"){GetComponent<AudioSource>().Play();}
                 nInstancias++;
                 tiempoDeGeneracion = Time.time + velocidadDeGeneracion;
-                GameObject unCoche = Instantiate(objetoAInstanciar, gameObject.transform.position, rot) as GameObject;
+                Instantiate(objetoAInstanciar, gameObject.transform.position, rot);
         }
     }
 		

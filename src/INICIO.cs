@@ -140,35 +140,35 @@ public GameObject ShotBTN;
 	Rifle.SetActive(false);
 	Franco.SetActive(false);
 	ObjetivoFranco.SetActive(false);
-	((Camera)CamBASIC.GetComponent(typeof(Camera))).fieldOfView = 60;}
+	CamBASIC.GetComponent<Camera>().fieldOfView = 60;}
 
 	if (ARMA == 1){Mira1.SetActive(true);Mira2.SetActive(false);Pistola.SetActive(true);
 	Escopeta.SetActive(false);
 	Rifle.SetActive(false);
 	Franco.SetActive(false);
 	ObjetivoFranco.SetActive(false);
-	((Camera)CamBASIC.GetComponent(typeof(Camera))).fieldOfView = 60;}
+	CamBASIC.GetComponent<Camera>().fieldOfView = 60;}
 	
 	if (ARMA == 2){Mira1.SetActive(false);Mira2.SetActive(true);Pistola.SetActive(false); 
 	Escopeta.SetActive(true);
 	Rifle.SetActive(false);
 	Franco.SetActive(false);
 	ObjetivoFranco.SetActive(false);
-	((Camera)CamBASIC.GetComponent(typeof(Camera))).fieldOfView = 60;}
+	CamBASIC.GetComponent<Camera>().fieldOfView = 60;}
 	
 	if (ARMA == 3){Mira1.SetActive(true);Mira2.SetActive(false);Pistola.SetActive(false);
 	Escopeta.SetActive(false);
 	Rifle.SetActive(true);
 	Franco.SetActive(false);
 	ObjetivoFranco.SetActive(false);
-	((Camera)CamBASIC.GetComponent(typeof(Camera))).fieldOfView = 60;}
+	CamBASIC.GetComponent<Camera>().fieldOfView = 60;}
 	
 	if (ARMA == 4){Mira1.SetActive(false);Mira2.SetActive(false);Pistola.SetActive(false);
 	Escopeta.SetActive(false);
 	Rifle.SetActive(false);
 	Franco.SetActive(true);
 	ObjetivoFranco.SetActive(true);
-	((Camera)CamBASIC.GetComponent(typeof(Camera))).fieldOfView = 12;}
+	CamBASIC.GetComponent<Camera>().fieldOfView = 12;}
 	
 	
 	if (PistolaOn == false){PistolaB.SetActive(false);}

@@ -71,7 +71,7 @@ public class MoverBola : MonoBehaviour
 		
 		if(this.gameObject.name == "Bola1(Clone)" || this.gameObject.name == "Flechas(Clone)" || this.gameObject.name == "Flechas2(Clone)")
 		{
-			(this.gameObject.GetComponent(typeof(CapsuleCollider)) as CapsuleCollider).isTrigger = false;
+			this.gameObject.GetComponent<CapsuleCollider>().isTrigger = false;
 			if(this.gameObject.name == "Bola1(Clone)")
 				yield return new WaitForSeconds(0.1f);
 			Explosion.transform.position = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);

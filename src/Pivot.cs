@@ -17,7 +17,7 @@ public class Pivot : MonoBehaviour
 	public static float vel= 0.4f;
 	public virtual void Start ()
 	{
-		Anix = this.GetComponent("Animator") as Animator;
+		Anix = this.GetComponent<Animator>();
 	}
 	
 	public virtual void Update ()

@@ -43,8 +43,7 @@ public class Projectile : MonoBehaviour
 		Instantiate(explosion, transform.position, rotation);
 		
 		// if there is a particle emitter
-		ParticleEmitter emitter = 
-			(ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
+		ParticleEmitter emitter = GetComponentInChildren<ParticleEmitter>();
 		if(emitter)
 	    	emitter.emit = false;
 		

@@ -46,7 +46,7 @@ public class generaDeath : MonoBehaviour{
 		// The next spawn waits velocidadDeGeneracion seconds; the first comes almost at once,
 		// since this starts at 0.
 		tiempoDeGeneracion=Time.time+velocidadDeGeneracion;
-	GameObject bideo = Instantiate(objetoAInstanciar,gameObject.transform.position,rot) as GameObject;
+	Instantiate(objetoAInstanciar,gameObject.transform.position,rot);
 	
 		}
 	

@@ -78,7 +78,6 @@ namespace UnityEngine
 		}
 		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 		public Component GetComponent(Type type) => components.FirstOrDefault(c => !c.dead && type.IsInstanceOfType(c));
-		public Component GetComponent(string type) => components.FirstOrDefault(c => !c.dead && c.GetType().Name == type);
 
 		public static GameObject Find(string name) => Engine.objects.FirstOrDefault(g => g.Live && g.name == name);
 	}
@@ -91,10 +90,8 @@ namespace UnityEngine
 		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 		public Transform transform => gameObject.transform;
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
-		public Component GetComponent(string type) => gameObject.GetComponent(type);
-		public Component GetComponentInChildren(Type type) =>
-			GetComponent(type) ?? transform.children.Select(t => t.GetComponentInChildren(type)).FirstOrDefault(c => !(c is null));
+		public T GetComponentInChildren<T>() where T : Component =>
+			GetComponent<T>() ?? transform.children.Select(t => t.GetComponentInChildren<T>()).FirstOrDefault(c => !(c is null));
 	}
 
 	public class Behaviour : Component
