@@ -86,7 +86,7 @@ public class INICIO : MonoBehaviour {
 	public static bool Shot;
 	public static bool RELOAD;
 	public static bool MOV;
-	public static bool MOloiV;
+	public static bool GastandoLuz;
 	public static int ARMA;
 	public static bool Salvar;
 	public static bool Cargar;
@@ -112,7 +112,7 @@ public GameObject ShotBTN;
 	
 	
 	void Update () {
-	// Started every frame. The MOloiV flag inside lux lets only one drain cycle run at a time.
+	// Started every frame. The GastandoLuz flag inside lux lets only one drain cycle run at a time.
 	StartCoroutine(lux());
 	ESCENA = Application.loadedLevelName;
 		
@@ -208,18 +208,16 @@ public GameObject ShotBTN;
 	
 	// Crouching lowers the camera to local y -0.5, and standing puts it back at 0.
 	if (Bajo == false){
-	int xx = 0;
 	Vector3 v3 = CamBASIC.transform.localPosition;
-    v3.y = xx;
+    v3.y = 0;
     CamBASIC.transform.localPosition = v3;
 	
 		
 		}
 		
 	if (Bajo == true){
-	float xx = -0.5F;
 	Vector3 v3 = CamBASIC.transform.localPosition;
-    v3.y = xx;
+    v3.y = -0.5F;
     CamBASIC.transform.localPosition = v3;
 	
 		
@@ -248,14 +246,14 @@ public GameObject ShotBTN;
 	/// switches off.
 	/// </summary>
 	public IEnumerator lux() {
-		if (MOloiV == false && Linterna == true ){
-		MOloiV = true;
+		if (GastandoLuz == false && Linterna == true ){
+		GastandoLuz = true;
 		if ( Luz > 0 ){ Luz -= 1;}
 		if ( Luz <= 0 ){ Luz = 0; Linterna = false;}
 			
 		yield return new WaitForSeconds(3);
 		
-		MOloiV = false;
+		GastandoLuz = false;
 			}
 		}
 }
