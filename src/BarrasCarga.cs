@@ -21,28 +21,17 @@ public class BarrasCarga : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        float num = (float) Screen.width * GetComponent<GUITexture>().pixelInset.width / 1134f;
         Rect pixelInset = GetComponent<GUITexture>().pixelInset;
-        pixelInset.width = num;
+        pixelInset.width = Screen.width * pixelInset.width / 1134f;
+        pixelInset.height = Screen.height * pixelInset.height / 638f;
+        pixelInset.x = pixelInset.x * Screen.width / 1134f;
+        pixelInset.y = pixelInset.y * Screen.height / 638f;
         GetComponent<GUITexture>().pixelInset = pixelInset;
-        float num2 = (float) Screen.height * GetComponent<GUITexture>().pixelInset.height / 638f;
-        Rect pixelInset3 = GetComponent<GUITexture>().pixelInset;
-        pixelInset3.height = num2;
-        GetComponent<GUITexture>().pixelInset = pixelInset3;
-        float num3 = (float) GetComponent<GUITexture>().pixelInset.x * Screen.width / 1134f;
-        Rect pixelInset5 = GetComponent<GUITexture>().pixelInset;
-        pixelInset5.x = num3;
-        GetComponent<GUITexture>().pixelInset = pixelInset5;
-        float num4 = (float) GetComponent<GUITexture>().pixelInset.y * Screen.height / 638f;
-        Rect pixelInset7 = GetComponent<GUITexture>().pixelInset;
-        pixelInset7.y = num4;
-        GetComponent<GUITexture>().pixelInset = pixelInset7;
         // xxx keeps the full scaled width, and the bar then starts empty at width 0.
-        xxx = (float) GetComponent<GUITexture>().pixelInset.width;
-        int num5 = 0;
-        Rect pixelInset9 = gameObject.GetComponent<GUITexture>().pixelInset;
-        pixelInset9.width = (float) num5;
-        gameObject.GetComponent<GUITexture>().pixelInset = pixelInset9;
+        xxx = GetComponent<GUITexture>().pixelInset.width;
+        pixelInset = gameObject.GetComponent<GUITexture>().pixelInset;
+        pixelInset.width = 0;
+        gameObject.GetComponent<GUITexture>().pixelInset = pixelInset;
     }
 
     public virtual void Update()
@@ -52,9 +41,8 @@ public class BarrasCarga : MonoBehaviour
             return;
         }
         // A progress of 0.5 fills half of xxx.
-        float num = INICIO.async.progress * xxx;
         Rect pixelInset = gameObject.GetComponent<GUITexture>().pixelInset;
-        pixelInset.width = num;
+        pixelInset.width = INICIO.async.progress * xxx;
         gameObject.GetComponent<GUITexture>().pixelInset = pixelInset;
         // The bar texture appears only from 5% progress.
         if (!(INICIO.async.progress < 0.05f)) {
@@ -63,10 +51,9 @@ public class BarrasCarga : MonoBehaviour
         // This runs once, because clearing async makes later frames return early.
         if (INICIO.async.isDone && !(INICIO.async.progress < 0.990000f)) {
             INICIO.async = null;
-            float width2 = xxx;
-            Rect pixelInset3 = gameObject.GetComponent<GUITexture>().pixelInset;
-            pixelInset3.width = width2;
-            gameObject.GetComponent<GUITexture>().pixelInset = pixelInset3;
+            pixelInset = gameObject.GetComponent<GUITexture>().pixelInset;
+            pixelInset.width = xxx;
+            gameObject.GetComponent<GUITexture>().pixelInset = pixelInset;
             INICIO.CARGANDO = false;
             GetComponent<GUITexture>().texture = null;
             INICIO.MOV = false;
@@ -74,23 +61,15 @@ public class BarrasCarga : MonoBehaviour
             // scene.
             if (INICIO.GUARDADO == true) {
                 Person = GameObject.Find("Player").transform;
-                float savedX = INICIO.XXX;
                 Vector3 position = Person.transform.position;
-                position.x = savedX;
+                position.x = INICIO.XXX;
+                position.y = INICIO.YYY;
+                position.z = INICIO.ZZZ;
                 Person.transform.position = position;
-                float yyy = INICIO.YYY;
-                Vector3 position3 = Person.transform.position;
-                position3.y = yyy;
-                Person.transform.position = position3;
-                float zzz = INICIO.ZZZ;
-                Vector3 position5 = Person.transform.position;
-                position5.z = zzz;
-                Person.transform.position = position5;
                 // Only the quaternion's y component is replaced, not an Euler angle. The other
                 // components keep their current values.
-                float rot = INICIO.ROT;
                 Quaternion localRotation = Person.transform.localRotation;
-                localRotation.y = rot;
+                localRotation.y = INICIO.ROT;
                 Person.transform.localRotation = localRotation;
             }
         }
