@@ -56,10 +56,6 @@ public class Control1 : MonoBehaviour
             if (L.Pressed())
             {
                 Vector2 vec = L.GetVec();
-                float tilt = L.GetTilt();
-                float angle = L.GetAngle();
-                TouchStick.StickDir dir = L.GetDigitalDir(true);
-                Vector3 v3 = L.GetVec3d(false, 0.0f);
 
                 // Translate works in local space, so movement follows the player's current facing.
                 Player.transform.Translate(vec.x * Time.deltaTime * speed, 0.0f, vec.y * Time.deltaTime * speed);
@@ -72,10 +68,6 @@ public class Control1 : MonoBehaviour
             if (R.Pressed())
             {
                 Vector2 vec = R.GetVec();
-                float tilt = R.GetTilt();
-                float angle = R.GetAngle();
-                TouchStick.StickDir dir = R.GetDigitalDir(true);
-                Vector3 v3 = R.GetVec3d(false, 0.0f);
 
                 // With Sensity 10, full tilt turns 12 degrees a second around the world up axis.
                 // The camera pitch below turns 3 degrees a second in local space.

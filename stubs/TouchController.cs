@@ -7,8 +7,6 @@ using UnityEngine;
 [Serializable]
 public class TouchStick
 {
-	public enum StickDir { Neutral, U, UR, R, DR, D, DL, L, UL }
-
 	public Vector2 center;
 	public float radius = 100;
 	internal int finger = -1;
@@ -23,32 +21,6 @@ public class TouchStick
 		var v = new Vector3(position.x - center.x, position.y - center.y, 0) / radius;
 		if (v.magnitude > 1) v = v.normalized;
 		return new Vector2(v.x, v.y);
-	}
-
-	public float GetTilt() => ((Vector3)GetVec()).magnitude;
-
-	/// <summary>Degrees clockwise from up.</summary>
-	public float GetAngle()
-	{
-		var v = GetVec();
-		return (float)((Math.Atan2(v.x, v.y) * 180 / Math.PI + 360) % 360);
-	}
-
-	/// <summary>Neutral near the centre, else one of eight directions (four when eightWay is false).</summary>
-	public StickDir GetDigitalDir(bool eightWay)
-	{
-		if (GetTilt() < 0.1f) return StickDir.Neutral;
-		int step = eightWay ? 45 : 90;
-		int sector = (int)Math.Round(GetAngle() / step) * step / 45 % 8;
-		return (StickDir)(sector + 1);
-	}
-
-	/// <summary>The stick as (x, 0, y), turned by angle degrees about up.</summary>
-	public Vector3 GetVec3d(bool normalize, float angle)
-	{
-		var v = GetVec();
-		var flat = new Vector3(v.x, 0, v.y);
-		return Quaternion.Euler(0, angle, 0) * (normalize ? flat.normalized : flat);
 	}
 }
 
