@@ -45,25 +45,23 @@ public class Boton : MonoBehaviour {
 			// On the Death scene the Save button is moved far up, out of view, so the player can
 			// only load from there.
 			if(gameObject.name == "Save" && Application.loadedLevelName == "Death"){  //ocultar boton guardar - solo puede volver para cargar
-				int a = 9000;
-				Vector3 h;
-				h = gameObject.transform.position;
-				h.y = a;
+				Vector3 h = gameObject.transform.position;
+				h.y = 9000;
 				gameObject.transform.position = h;
 			}
 
 		if(Input.touchCount > 0 )
 			if (Input.GetTouch(0).phase == TouchPhase.Began){
-			Vector2 holi = Input.GetTouch(0).position;
+			Vector2 punto = Input.GetTouch(0).position;
 				// The inset sits at the transform's viewport position, so a button moved away (Save
 				// on Death) takes no tap where it stood.
-				holi.x = holi.x - gameObject.transform.position.x * Screen.width;
-				holi.y = holi.y - gameObject.transform.position.y * Screen.height;
+				punto.x = punto.x - gameObject.transform.position.x * Screen.width;
+				punto.y = punto.y - gameObject.transform.position.y * Screen.height;
 				// ajuste de los anchos y alto del objeto cuando se pulsa 
-			if(holi.x >= GetComponent<GUITexture>().pixelInset.x)
-				if(holi.x <= GetComponent<GUITexture>().pixelInset.xMax)  
-					if(holi.y >= GetComponent<GUITexture>().pixelInset.y)
-						if(holi.y <= GetComponent<GUITexture>().pixelInset.yMax){
+			if(punto.x >= GetComponent<GUITexture>().pixelInset.x)
+				if(punto.x <= GetComponent<GUITexture>().pixelInset.xMax)  
+					if(punto.y >= GetComponent<GUITexture>().pixelInset.y)
+						if(punto.y <= GetComponent<GUITexture>().pixelInset.yMax){
 							
 							Pulsa = true;
 							if (!GetComponent<AudioSource>().isPlaying ) GetComponent<AudioSource>().Play ();

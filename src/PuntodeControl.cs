@@ -57,7 +57,7 @@ public class PuntodeControl : MonoBehaviour
             // The file starts with "\n", so lines[0] is always empty and the values start at index
             // 1, in the same order that Save writes them.
             INICIO.ENERGIA = float.Parse(lines[1]);
-            INICIO.ESCENA = ((string)(lines[2]));
+            INICIO.ESCENA = lines[2];
             INICIO.XXX = float.Parse(lines[3]);
             INICIO.YYY = float.Parse(lines[4]);
             INICIO.ZZZ = float.Parse(lines[5]);

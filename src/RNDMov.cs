@@ -3,13 +3,13 @@ using UnityEngine;
 [System.Serializable]
 public class RNDMov : MonoBehaviour {
 
-	private float zz;
+	private float xx;
 	private float Rangos,Rangos2;
 	private float yy;
 	public float Rango;
 	void Start () {
 		// The start x and y are the fixed centre, so the jitter never drifts away from it.
-		zz=gameObject.transform.localPosition.x;
+		xx=gameObject.transform.localPosition.x;
 		yy=gameObject.transform.localPosition.y;
 	}
 	
@@ -18,7 +18,7 @@ public class RNDMov : MonoBehaviour {
 		// A new offset within ±Rango every frame; Rango 0 keeps the object still.
 		Rangos=Random.Range(Rango*-1,Rango);
 		Rangos2=Random.Range(Rango*-1,Rango);
-		var posx=zz+Rangos;
+		var posx=xx+Rangos;
 		Vector3 pos=gameObject.transform.localPosition;
 		pos.x=posx;
 		gameObject.transform.localPosition=pos;

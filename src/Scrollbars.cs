@@ -49,7 +49,7 @@ public class Scrollbars : MonoBehaviour
 	
 	void Update() {
 	
-	Vector2 Vacio ;  
+	Vector2 punto ;  
 	
 	// The Save object removes itself in the Death scene.
 	if(gameObject.name=="Save" && Application.loadedLevelName=="Death")
@@ -57,7 +57,7 @@ public class Scrollbars : MonoBehaviour
 	
 	if( Input.touchCount > 0 )
 		{
-		Vacio = Input.GetTouch(0).position;
+		punto = Input.GetTouch(0).position;
 		
 		
 		
@@ -65,13 +65,13 @@ public class Scrollbars : MonoBehaviour
 		// already playing.
 		if( Input.GetTouch(0).phase == TouchPhase.Began) 
 		{
-			if(Vacio.x>=GetComponent<GUITexture>().pixelInset.x)
+			if(punto.x>=GetComponent<GUITexture>().pixelInset.x)
 			{
-			if(Vacio.x<=GetComponent<GUITexture>().pixelInset.xMax)
+			if(punto.x<=GetComponent<GUITexture>().pixelInset.xMax)
 			{
-			if(Vacio.y>=GetComponent<GUITexture>().pixelInset.y)
+			if(punto.y>=GetComponent<GUITexture>().pixelInset.y)
 			{
-			if(Vacio.y<=GetComponent<GUITexture>().pixelInset.yMax)
+			if(punto.y<=GetComponent<GUITexture>().pixelInset.yMax)
 			{
 			Pulsa=true;
 			if(!GetComponent<AudioSource>().isPlaying)
@@ -86,19 +86,17 @@ public class Scrollbars : MonoBehaviour
 		
 		// Dragging counts only inside the track, 390 to 680 by 250 to 380 in 1134×638 units, and
 		// doesn't need the press to begin on the handle.
-		if(Input.GetTouch(0).phase == TouchPhase.Moved&&Vacio.x>=(Screen.width*390/1134)&&Vacio.x<=(Screen.width*680/1134)&&Vacio.y>=(Screen.height*250/638)&&Vacio.y<=(Screen.height*380/638))	
+		if(Input.GetTouch(0).phase == TouchPhase.Moved&&punto.x>=(Screen.width*390/1134)&&punto.x<=(Screen.width*680/1134)&&punto.y>=(Screen.height*250/638)&&punto.y<=(Screen.height*380/638))	
 		{
 		
-		float xx ;
 		// Centres the handle under the finger.
-		xx=Vacio.x-(GetComponent<GUITexture>().pixelInset.width/2);
 		Rect inset=GetComponent<GUITexture>().pixelInset;
-		inset.x=xx;
+		inset.x=punto.x-(GetComponent<GUITexture>().pixelInset.width/2);
 		GetComponent<GUITexture>().pixelInset=inset;
 		
 		// Distance in pixels from the track's left end: 0 to 290 at 1134 wide, with integer
 		// division truncating the bound.
-		INICIO.Sensity=Vacio.x-(Screen.width*390/1134)	;
+		INICIO.Sensity=punto.x-(Screen.width*390/1134)	;
 		}}
 		
 	
