@@ -1,7 +1,7 @@
 using UnityEngine;
 [System.Serializable]
 public class musica : MonoBehaviour {
-	public static bool er;
+	public static bool sonando;
 	void Start()
 	{
 	}
@@ -9,9 +9,9 @@ public class musica : MonoBehaviour {
 void Update () {
 
 	// The static flag lets only the first instance play and survive scene loads.
-	if(er==false)
+	if(sonando==false)
 	{
-	er=true;
+	sonando=true;
 	GetComponent<AudioSource>().Play();
       DontDestroyOnLoad (gameObject);
 	}
